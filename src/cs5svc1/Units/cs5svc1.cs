@@ -1,0 +1,17 @@
+namespace cs5svc1.Units
+{
+  using System.Windows.Forms;
+  using cs5svc1;
+  using Borland.Delphi;
+  using Borland.Delphi.System;
+
+
+  /// <summary>
+  /// Holder for the unit's static initialization; TDataChunk forces its class constructor to run
+  /// before any chunk is used.
+  /// </summary>
+  public class cs5svc1 {
+    static cs5svc1() {
+    }
+  }
+}
