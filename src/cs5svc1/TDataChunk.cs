@@ -2,7 +2,6 @@ namespace cs5svc1 {
   using System;
   using System.Windows.Forms;
   using Borland.Delphi;
-  using Borland.Delphi.System;
 
   /// <summary>
   /// Public fields are what XML serialization writes, in the tempuri.org namespace.

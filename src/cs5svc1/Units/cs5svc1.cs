@@ -1,9 +1,8 @@
 namespace cs5svc1.Units
 {
   using System.Windows.Forms;
-  using cs5svc1;
+  using global::cs5svc1;
   using Borland.Delphi;
-  using Borland.Delphi.System;
 
 
   /// <summary>

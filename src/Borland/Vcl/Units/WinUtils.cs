@@ -1,7 +1,6 @@
 namespace Borland.Vcl.Units {
     using Borland.Delphi;
     using Borland.Delphi.Windows;
-    using Borland.Vcl.Design;
 
     public sealed class WinUtils {
         internal static tagWNDCLASS UtilWindowClass;
