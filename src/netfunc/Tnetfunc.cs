@@ -246,8 +246,8 @@ namespace netfunc
                 ms.Position = 0;
                 cs = new CryptoStream(ms, transform, CryptoStreamMode.Read);
                 buffer = new byte[(sstr != null) ? sstr.Length : 0];
-                cs.Read(buffer, 0, buffer.Length);
-                s = Encoding.Unicode.GetString(buffer);
+                int read = cs.Read(buffer, 0, buffer.Length);
+                s = Encoding.Unicode.GetString(buffer, 0, read);
             }
             return s;
         }
@@ -426,7 +426,7 @@ namespace netfunc
                 ar = ms.ToArray();
                 if (coded)
                     encodearraymr(ref ar);
-                str = tobase64(Encoding.Unicode.GetString(ar));
+                str = Convert.ToBase64String(ar);
                 TObjectHelper.Free(ms);
                 TObjectHelper.Free(bf);
             }
@@ -437,7 +437,6 @@ namespace netfunc
 
             BinaryFormatter bf;
             UnicodeEncoding unicode = null;
-            string str;
             MemoryStream ms;
             byte[] ar;
             DataSet result;
@@ -458,13 +457,12 @@ namespace netfunc
                     if (decode)
                     {
                         unicode = new UnicodeEncoding();
-                        ar = unicode.GetBytes(frombase64(sstr));
+                        ar = Convert.FromBase64String(sstr);
                         decodearraymr(ref ar, (ar != null) ? ar.Length : 0);
                     }
                     else
                     {
-                        str = frombase64(sstr);
-                        ar = Encoding.Unicode.GetBytes(str);
+                        ar = Convert.FromBase64String(sstr);
                     }
                     ms = new MemoryStream(ar);
                     result = bf.Deserialize(ms) as System.Data.DataSet;
