@@ -152,13 +152,13 @@ public sealed class XmlDoc {
   internal static readonly string DefaultNodeIndent = "  ";
   internal static readonly TNodeChange[] AttrChangeTypeMap = new TNodeChange[] { TNodeChange.ncAddAttribute, TNodeChange.ncRemoveAttribute };
   /// <summary>
-  /// Reads IntPtr.Size bytes at offset At into the window and returns how many were read. Callers
-  /// treat a result below IntPtr.Size as the end of the data.
+  /// Fills the window from offset At and returns how many bytes were read. Callers treat a result
+  /// below the window's size as the end of the data.
   /// </summary>
   internal static int CheckEncoding_BufferSize(ref EncodingScan e, int At) {
     int Result = default(int);
     e.S.Seek(At, TSeekOrigin.soBeginning);
-    Result = e.S.Read(ref e.ARead, IntPtr.Size);
+    Result = e.S.Read(ref e.ARead, e.ARead.Length);
     return Result;
   }
   
@@ -214,14 +214,14 @@ public sealed class XmlDoc {
     else if (CheckEncoding_BytesMatch(ref e, new byte[] { 0x0, 0x0, 0x0, 0x3C })) {
       // A window of 00 00 00 3C is ambiguous, so the following 4-byte groups are read to tell
       // big-endian UCS-4 apart from the unusual UCS-4 byte orders. Each read replaces the window.
-      if ((CheckEncoding_BufferSize(ref e, e.AIndex + 4) == IntPtr.Size) && CheckEncoding_BytesMatch(ref e, new byte[] { 0x0, 0x0, 0x0, 0x3F }))
+      if ((CheckEncoding_BufferSize(ref e, e.AIndex + 4) == e.ARead.Length) && CheckEncoding_BytesMatch(ref e, new byte[] { 0x0, 0x0, 0x0, 0x3F }))
         // UCS-4 with byte order 1234
         Result = TXMLEncodingType.xetUCS_4BE;
-      else if ((CheckEncoding_BufferSize(ref e, e.AIndex + 4) == IntPtr.Size) && CheckEncoding_BytesMatch(ref e, new byte[] { 0x3C, 0x0, 0x0, 0x0 }) && (CheckEncoding_BufferSize(ref e, e.AIndex + 8) == IntPtr.Size) && CheckEncoding_BytesMatch(ref e, new byte[] { 0x0, 0x0, 0x3C, 0x0 }) && (CheckEncoding_BufferSize(ref e, e.AIndex + 12) == IntPtr.Size) && CheckEncoding_BytesMatch(ref e, new byte[] { 0x0, 0x3C, 0x0, 0x0 }))
+      else if ((CheckEncoding_BufferSize(ref e, e.AIndex + 4) == e.ARead.Length) && CheckEncoding_BytesMatch(ref e, new byte[] { 0x3C, 0x0, 0x0, 0x0 }) && (CheckEncoding_BufferSize(ref e, e.AIndex + 8) == e.ARead.Length) && CheckEncoding_BytesMatch(ref e, new byte[] { 0x0, 0x0, 0x3C, 0x0 }) && (CheckEncoding_BufferSize(ref e, e.AIndex + 12) == e.ARead.Length) && CheckEncoding_BytesMatch(ref e, new byte[] { 0x0, 0x3C, 0x0, 0x0 }))
         // UCS-4 with unusual byte order
         Result = TXMLEncodingType.xetUCS_4Like;
     }
-    else if (CheckEncoding_BytesMatch(ref e, new byte[] { 0x3C, 0x0, 0x0, 0x0 }) && ((CheckEncoding_BufferSize(ref e, e.AIndex + 4) == IntPtr.Size) && CheckEncoding_BytesMatch(ref e, new byte[] { 0x3F, 0x0, 0x0, 0x0 })))
+    else if (CheckEncoding_BytesMatch(ref e, new byte[] { 0x3C, 0x0, 0x0, 0x0 }) && ((CheckEncoding_BufferSize(ref e, e.AIndex + 4) == e.ARead.Length) && CheckEncoding_BytesMatch(ref e, new byte[] { 0x3F, 0x0, 0x0, 0x0 })))
       // No byte order mark, but "<?" pattern --> UCS-4 with byte order 4321
       Result = TXMLEncodingType.xetUCS_4LE;
     // else xetUnknown
@@ -243,8 +243,8 @@ public sealed class XmlDoc {
   }
   
   /// <summary>
-  /// Slides the window forward one byte at a time until an encoding is recognized or fewer than
-  /// IntPtr.Size bytes remain. The stream position is always restored, so callers can read from
+  /// Slides the window forward one byte at a time until an encoding is recognized or the window
+  /// can no longer be filled. The stream position is always restored, so callers can read from
   /// where they started.
   /// </summary>
   public static TXMLEncodingType DetectCharEncoding(TStream S) { 
@@ -255,7 +255,7 @@ public sealed class XmlDoc {
     int Pos = (int)e.S.Position;
     try {
       e.AIndex = 0;
-      while ((Result == TXMLEncodingType.xetUnknown) && (CheckEncoding_BufferSize(ref e, e.AIndex) == IntPtr.Size)) {
+      while ((Result == TXMLEncodingType.xetUnknown) && (CheckEncoding_BufferSize(ref e, e.AIndex) == e.ARead.Length)) {
         // Offsets that are odd, or that are 3 modulo 4, get only the UTF-8 check.
         switch (e.AIndex % 4) {
             // On UCS-4 boundary
