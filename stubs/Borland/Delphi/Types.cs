@@ -22,11 +22,6 @@ namespace Borland.Delphi
       Result.FValue = AValue;
       return Result;
     }
-
-    public override string ToString()
-    {
-      return FValue.ToString();
-    }
   }
 
   /// <summary>

@@ -178,11 +178,6 @@ namespace Borland.Vcl
     {
       FCLRNamedNodeMap = ANamedNodeMap;
     }
-
-    public XmlNamedNodeMap CLRNamedNodeMap
-    {
-      get { return FCLRNamedNodeMap; }
-    }
   }
 
   /// <summary>

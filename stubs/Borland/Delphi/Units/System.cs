@@ -18,10 +18,6 @@ namespace Borland.Delphi.Units
     /// </summary>
     static readonly Encoding Ansi = Encoding.GetEncoding(1252);
 
-    static System()
-    {
-    }
-
     /// <summary>
     /// Ordinal comparison, null counting as "": below, at or above zero.
     /// </summary>
