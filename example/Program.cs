@@ -35,8 +35,7 @@ static class Program
 
         string stored = date.ToString("yyyy-MM-dd") + ";" + custno;
         Console.WriteLine("stored:    " + stored + " (" + svc.setcustomersmr(sid, nf.encodemr(stored)) + ")");
-        // decodemr may leave NUL characters after the text.
-        string back = nf.decodemr(svc.getcustomersmr(sid, custno, 0)).TrimEnd('\0');
+        string back = nf.decodemr(svc.getcustomersmr(sid, custno, 0));
         Console.WriteLine("read back: " + back);
         return 0;
     }
