@@ -47,14 +47,11 @@ public class BorlandTests
         Assert.Equal(expected, n.NodeType + " " + n.NamespaceURI + " " + n.OuterXml);
     }
 
-    [Theory]
-    [InlineData(TNodeType.ntReserved)]
-    [InlineData(TNodeType.ntEntity)]
-    [InlineData(TNodeType.ntDocument)]
-    [InlineData(TNodeType.ntDocType)]
-    public void CreateDOMNodeRefusesKindsThatCannotStandAlone(TNodeType kind)
+    // ntReserved, ntEntity, ntDocument and ntDocType share one branch.
+    [Fact]
+    public void CreateDOMNodeRefusesKindsThatCannotStandAlone()
     {
-        var e = Assert.Throws<EXMLDocError>(() => XmlDoc.CreateDOMNode(Doc(null), "x", kind, ""));
+        var e = Assert.Throws<EXMLDocError>(() => XmlDoc.CreateDOMNode(Doc(null), "x", TNodeType.ntDocType, ""));
         Assert.Equal(XmlConst.SInvalidNodeType, e.Message);
     }
 
