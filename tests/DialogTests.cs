@@ -79,8 +79,7 @@ public class DialogTests
             Assert.Equal(Default, d.DateTimePicker1.Value.Date);
             ClickDay(d.MonthCalendar1, Default.AddDays(6));
             Assert.Equal(Default.AddDays(6), d.DateTimePicker1.Value.Date);
-            d.AcceptButton = d.Controls.OfType<Button>().Single();
-            d.AcceptButton.PerformClick();
+            d.Controls.OfType<Button>().Single().PerformClick();
         });
         Assert.Equal(Default.AddDays(6), picked.Date);
     }
