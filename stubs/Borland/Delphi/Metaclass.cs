@@ -135,8 +135,7 @@ namespace Borland.Delphi
     /// </summary>
     public static Exception CreateFmt(b Self, [In] string Msg, [In] params object[] Args)
     {
-      return (Exception)Activator.CreateInstance(TObjectHelper.ClassInfo(Self),
-        Borland.Vcl.Units.SysUtils.Format(Msg, Args));
+      return Create(Self, Borland.Vcl.Units.SysUtils.Format(Msg, Args));
     }
 
     /// <summary>
@@ -144,7 +143,7 @@ namespace Borland.Delphi
     /// </summary>
     public static Exception CreateHelp(b Self, [In] string Msg, int AHelpContext)
     {
-      Exception Result = (Exception)Activator.CreateInstance(TObjectHelper.ClassInfo(Self), Msg);
+      Exception Result = Create(Self, Msg);
       Result.Data["HelpContext"] = AHelpContext;
       return Result;
     }
@@ -152,6 +151,11 @@ namespace Borland.Delphi
     public static Exception CreateFmtHelp(b Self, [In] string Msg, [In] object[] Args, int AHelpContext)
     {
       return CreateHelp(Self, Borland.Vcl.Units.SysUtils.Format(Msg, Args), AHelpContext);
+    }
+
+    static Exception Create(b Self, string Msg)
+    {
+      return (Exception)Activator.CreateInstance(TObjectHelper.ClassInfo(Self), Msg);
     }
 
     public static int HResult(Exception Self)

@@ -1,6 +1,5 @@
 // Stand-in for the Delphi for .NET runtime: the unit classes of Borland.Vcl that the compiled
 // units initialize (RunClassConstructor) or call, with the members they use.
-#pragma warning disable 109
 namespace Borland.Vcl.Units
 {
   using System;
