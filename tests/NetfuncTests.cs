@@ -48,6 +48,9 @@ public class NetfuncTests
         Assert.NotEqual(plain, ar);
         nf.decodearraymr(ref ar, plain.Length);
         Assert.Equal(plain, ar);
+        nf.encodearraymr(ref ar);
+        nf.decodearraymr(ref ar, ar.Length);
+        Assert.Equal(plain, ar);
         nf.decodearray(ref ar, 10);
         Assert.Equal(plain.Take(10), ar);
     }
@@ -60,6 +63,9 @@ public class NetfuncTests
         File.WriteAllText(key, new RSACryptoServiceProvider().ToXmlString(true));
         string coded = nf.encodersa("Grüße aus Köln");
         Assert.Equal("Grüße aus Köln", new Tnetfunc().decodersa(coded));
+        string longer = string.Concat(Enumerable.Repeat("Grüße aus Köln, ", 8));
+        Assert.Equal(longer, new Tnetfunc().decodersa(nf.encodersa(longer)));
+        Assert.Equal("", new Tnetfunc().decodersa(nf.encodersa("")));
 
         File.Delete(key);
         Assert.Null(nf.encodersa("Grüße aus Köln"));
@@ -85,6 +91,7 @@ public class NetfuncTests
     public void QuotedstrAndStrformat()
     {
         Assert.Equal("'a b'", nf.quotedstr("a b"));
+        Assert.Equal("'O''Neil'", nf.quotedstr("O'Neil"));
         Assert.Equal("   ab", nf.strformat("ab", 5, true));
         Assert.Equal("ab   ", nf.strformat("ab", 5, false));
         Assert.Equal("abc", nf.strformat("abcdef", 3, true));
@@ -109,10 +116,10 @@ public class NetfuncTests
     {
         string csv = TempFile(".csv"), txt = TempFile(".txt");
         Assert.True(nf.datatable2csv(Customers().Tables[0], ref csv));
-        Assert.Equal(new[] { ";\"nr\";\"name\"", ";\"1\";\"Müller\"", ";\"2\";\"Weiß\"" },
+        Assert.Equal(new[] { "\"nr\";\"name\"", "\"1\";\"Müller\"", "\"2\";\"Weiß\"" },
             File.ReadAllLines(csv, Encoding.Default));
         Assert.True(nf.datatable2txt(Customers().Tables[0], ref txt));
-        Assert.Equal(new[] { "|nr|name", "|1|Müller", "|2|Weiß" }, File.ReadAllLines(txt, Encoding.Default));
+        Assert.Equal(new[] { "nr|name", "1|Müller", "2|Weiß" }, File.ReadAllLines(txt, Encoding.Default));
     }
 
     [Fact]
@@ -124,10 +131,10 @@ public class NetfuncTests
         {
             intl.SetValue("sList", ",");
             Assert.True(nf.datatable2csv(Customers().Tables[0], ref csv));
-            Assert.Equal(",\"nr\",\"name\"", File.ReadLines(csv).First());
+            Assert.Equal("\"nr\",\"name\"", File.ReadLines(csv).First());
             intl.SetValue("sList", "");
             Assert.True(nf.datatable2csv(Customers().Tables[0], ref csv));
-            Assert.Equal(";\"nr\";\"name\"", File.ReadLines(csv).First());
+            Assert.Equal("\"nr\";\"name\"", File.ReadLines(csv).First());
         }
         finally
         {

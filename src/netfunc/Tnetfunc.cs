@@ -82,13 +82,14 @@ namespace netfunc
                 result = false;
                 Borland.Delphi.Units.System.wq = null;
             }
+            prog.Dispose();
             return result;
         }
         public string quotedstr(string sstr)
         {
             
             string s;
-            s = "'" + sstr + "'";
+            s = "'" + ((sstr != null) ? sstr.Replace("'", "''") : "") + "'";
             return s;
         }
         // RSA-Entschluesseln
@@ -150,10 +151,12 @@ namespace netfunc
                 if (Borland.Delphi.Units.System.Pos("WINDOWS 98", Environment.OSVersion.ToString().ToUpper()) > 0)
                     n = 8;
                 else
-                    n = (sstr != null) ? sstr.Length : 0;
+                    // a 128-byte block holds 117 bytes after the padding: 58 characters of two bytes
+                    n = 58;
                 key = Path.GetTempPath() + "cs5svc.key";
                 laenge = (sstr != null) ? sstr.Length : 0;
-                if (laenge % n == 0)
+                // the loop below writes one block even for an empty text
+                if ((laenge % n == 0) && (laenge > 0))
                 {
                     encoded = new byte[(int)(Math.Round((double)laenge / n) * 128)];
                 }
@@ -337,13 +340,13 @@ namespace netfunc
                 try
                 {
                     for (i = 0; i < dt.Columns.Count; i++)
-                        str = str + list_separator + "\"" + dt.Columns[i].ToString() + "\"";
+                        str = str + ((i > 0) ? list_separator : "") + "\"" + dt.Columns[i].ToString().Replace("\"", "\"\"") + "\"";
                     slist.Add(str);
                     str = "";
                     for (j = 0; j < dt.Rows.Count; j++)
                     {
                         for (i = 0; i < dt.Columns.Count; i++)
-                            str = str + list_separator + "\"" + dt.Rows[j][i].ToString() + "\"";
+                            str = str + ((i > 0) ? list_separator : "") + "\"" + dt.Rows[j][i].ToString().Replace("\"", "\"\"") + "\"";
                         slist.Add(str);
                         str = "";
                     }
@@ -377,13 +380,13 @@ namespace netfunc
                 try
                 {
                     for (i = 0; i < dt.Columns.Count; i++)
-                        str = str + "|" + dt.Columns[i].ToString();
+                        str = str + ((i > 0) ? "|" : "") + dt.Columns[i].ToString();
                     slist.Add(str);
                     str = "";
                     for (j = 0; j < dt.Rows.Count; j++)
                     {
                         for (i = 0; i < dt.Columns.Count; i++)
-                            str = str + "|" + dt.Rows[j][i].ToString();
+                            str = str + ((i > 0) ? "|" : "") + dt.Rows[j][i].ToString();
                         slist.Add(str);
                         str = "";
                     }
@@ -579,7 +582,7 @@ namespace netfunc
                 ms = new MemoryStream(ar);
                 cs = new CryptoStream(ms, transform, CryptoStreamMode.Read);
                 buffer = new byte[(laenge < 0) ? 0 : laenge];
-                cs.Read(buffer, 0, laenge);
+                Array.Resize(ref buffer, cs.Read(buffer, 0, laenge));
                 ar = buffer;
                 TObjectHelper.Free(ms);
                 TObjectHelper.Free(cs);
