@@ -69,8 +69,8 @@ public class BorlandTests
     // Job 16
     [Theory]
     [InlineData("EF BB BF 3C 61 3E", TXMLEncodingType.xetUTF_8)]
-    [InlineData("FF FE 3C 00 3F 00", TXMLEncodingType.xetUTF_16LELike)]
-    [InlineData("FE FF 00 3C 00 3F", TXMLEncodingType.xetUTF_16BELike)]
+    [InlineData("FF FE 3C 00 3F 00", TXMLEncodingType.xetUTF_16LE)]
+    [InlineData("FE FF 00 3C 00 3F", TXMLEncodingType.xetUTF_16BE)]
     [InlineData("00 00 FE FF 00 00 00 3C", TXMLEncodingType.xetUCS_4BE)]
     [InlineData("00 00 00 3C 00 00 00 3F", TXMLEncodingType.xetUCS_4BE)]
     [InlineData("00 00 00 3C 3C 00 00 00 00 00 3C 00 00 3C 00 00", TXMLEncodingType.xetUCS_4Like)]

@@ -124,9 +124,8 @@ namespace Borland.Vcl
 
     protected internal IDOMDocument get_ownerDocument()
     {
-      // A document node's own OwnerDocument is null in System.Xml, and that null is what gets
-      // wrapped here.
-      if (FOwnerDocument == null)
+      // A document node's own OwnerDocument is null in System.Xml; null is then returned.
+      if (FOwnerDocument == null && CLRNode.OwnerDocument != null)
       {
         FOwnerDocument = new TCLRDOMDocument(CLRNode.OwnerDocument);
       }

@@ -229,14 +229,14 @@ public sealed class XmlDoc {
   }
   
   /// <summary>
-  /// Recognizes the UTF-16 byte order marks, but only when they are followed by two zero bytes in
-  /// the window.
+  /// Recognizes the UTF-16 byte order marks. It runs after CheckBOMEncoding, whose UCS-4 marks begin
+  /// with the same two bytes.
   /// </summary>
   internal static TXMLEncodingType CheckUCS16Encoding(ref EncodingScan e) { 
     TXMLEncodingType Result =
-    (CheckEncoding_BytesMatch(ref e, new byte[] { 0xFE, 0xFF, 0x0, 0x0 }))
+    (CheckEncoding_BytesMatch(ref e, new byte[] { 0xFE, 0xFF }))
       ? TXMLEncodingType.xetUTF_16BE
-      : ((CheckEncoding_BytesMatch(ref e, new byte[] { 0xFF, 0xFE, 0x0, 0x0 }))
+      : ((CheckEncoding_BytesMatch(ref e, new byte[] { 0xFF, 0xFE }))
       ? TXMLEncodingType.xetUTF_16LE
       : TXMLEncodingType.xetUnknown);
     return Result;
@@ -258,9 +258,12 @@ public sealed class XmlDoc {
       while ((Result == TXMLEncodingType.xetUnknown) && (CheckEncoding_BufferSize(ref e, e.AIndex) == e.ARead.Length)) {
         // Offsets that are odd, or that are 3 modulo 4, get only the UTF-8 check.
         switch (e.AIndex % 4) {
-            // On UCS-4 boundary
+            // On UCS-4 boundary, which is a UCS-2 boundary too
           case 0: 
             Result = CheckBOMEncoding(ref e);
+            if (Result == TXMLEncodingType.xetUnknown) {
+              Result = CheckUCS16Encoding(ref e);
+            }
             break;
             // On UCS-2 boundary
           case 2: 
