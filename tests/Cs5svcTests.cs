@@ -47,6 +47,7 @@ public class Cs5svcTests : IClassFixture<Cs5svcServer>
     [Fact]
     public void Session()
     {
+        Assert.StartsWith("https://", new cs5svc().Url);
         Assert.Equal("Hello World", svc.Hello_World());
         Assert.NotEqual("", sid);
         string other = svc.getsessionidxml("4711", "secret");

@@ -17,7 +17,7 @@ namespace cs5svc1
   {
     public cs5svc()
     {
-      this.Url = "http://shipping-service.example/cs5svc/cs5svc1.asmx";
+      this.Url = "https://shipping-service.example/cs5svc/cs5svc1.asmx";
     }
     
     [SoapDocumentMethod("http://tempuri.org/getpdffile", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
