@@ -216,7 +216,7 @@ public class BorlandTests
         Assert.IsType<EConvertError>(bi.__n44d8890f883820620ec58307());
         Assert.Equal("m", ((Exception)bi.__n44d8890f883820620ec58307("m")).Message);
         Assert.Same(inner, ((Exception)bi.__n44d8890f883820620ec58307("m", inner)).InnerException);
-        b fp = TDataChunk.fp.vr;
+        TClass fp = TDataChunk.fp.vr;
         Assert.IsType<TDataChunk>(fp.__n44d8890f883820620ec58307());
         Assert.NotSame(fp.__n44d8890f883820620ec58307(), fp.__n44d8890f883820620ec58307());
     }

@@ -19,7 +19,7 @@ namespace cs5svc1 {
     public int[] Data;
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [System.CLSCompliantAttribute(false)]
-    public class fp : Borland.Delphi.b {
+    public class fp : Borland.Delphi.TClass {
       public fp() : base() {
         // Ties this metaclass to TDataChunk so the helper calls answer for that type.
         FInstanceTypeHandle = typeof(TDataChunk).TypeHandle;
@@ -56,8 +56,8 @@ namespace cs5svc1 {
     public void Free() {
       Borland.Delphi.TObjectHelper.Free(this);
     }
-    [return: TAliasType(typeof(b))]    
-    public b ClassType() {
+    [return: TAliasType(typeof(TClass))]    
+    public TClass ClassType() {
       return Borland.Delphi.TObjectHelper.ClassType(this);
     }
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
@@ -70,10 +70,10 @@ namespace cs5svc1 {
         Boolean ClassNameIs(TDataChunk.fp Self, [System.Runtime.InteropServices.In] System.String Name) {
       return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
-    [return: TAliasType(typeof(b))]        
+    [return: TAliasType(typeof(TClass))]        
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
     public static
-        b ClassParent(TDataChunk.fp Self) {
+        TClass ClassParent(TDataChunk.fp Self) {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
     }
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
@@ -83,7 +83,7 @@ namespace cs5svc1 {
     }
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
     public static
-        Boolean InheritsFrom(TDataChunk.fp Self, b AClass) {
+        Boolean InheritsFrom(TDataChunk.fp Self, TClass AClass) {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
     [TMethod(Borland.Delphi.CallConvention.Delphi)]

@@ -751,7 +751,7 @@ namespace cs5svc1
     
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class Meta : Borland.Delphi.b
+    public class Meta : Borland.Delphi.TClass
     {
       public static cs5svc.Meta Instance;
       

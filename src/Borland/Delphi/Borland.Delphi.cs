@@ -9,7 +9,7 @@ namespace Borland.Delphi
 	{
 		[ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class bi : b
+		public class bi : TClass
 		{
 			/// <summary>
 			/// Single shared instance, created once in the static constructor.

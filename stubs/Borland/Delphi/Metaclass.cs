@@ -7,10 +7,11 @@ namespace Borland.Delphi
   using System.Runtime.InteropServices;
 
   /// <summary>
-  /// Root of every metaclass: FInstanceTypeHandle names the class it describes, FClassParent its
-  /// parent's metaclass where one is set. The virtual constructor makes a new instance of it.
+  /// Delphi's TClass ("class of TObject"), the root of every metaclass: FInstanceTypeHandle names
+  /// the class it describes, FClassParent its parent's metaclass where one is set. The virtual
+  /// constructor makes a new instance of it.
   /// </summary>
-  public class b
+  public class TClass
   {
     protected internal RuntimeTypeHandle FInstanceTypeHandle;
     protected internal TClass FClassParent;
@@ -19,13 +20,7 @@ namespace Borland.Delphi
     {
       return Activator.CreateInstance(TObjectHelper.ClassInfo(this));
     }
-  }
 
-  /// <summary>
-  /// Delphi's TClass ("class of TObject").
-  /// </summary>
-  public class TClass : b
-  {
     public TClass()
     {
     }
@@ -57,17 +52,17 @@ namespace Borland.Delphi
       return new TClass(Self.GetType());
     }
 
-    public static Type ClassInfo(b Self)
+    public static Type ClassInfo(TClass Self)
     {
       return Type.GetTypeFromHandle(Self.FInstanceTypeHandle);
     }
 
-    public static string ClassName(b Self)
+    public static string ClassName(TClass Self)
     {
       return ClassInfo(Self).Name;
     }
 
-    public static bool ClassNameIs(b Self, [In] string Name)
+    public static bool ClassNameIs(TClass Self, [In] string Name)
     {
       return string.Compare(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase) == 0;
     }
@@ -75,7 +70,7 @@ namespace Borland.Delphi
     /// <summary>
     /// The metaclass set as FClassParent, else one for the CLR base type; null for Object.
     /// </summary>
-    public static TClass ClassParent(b Self)
+    public static TClass ClassParent(TClass Self)
     {
       if (Self.FClassParent != null)
         return Self.FClassParent;
@@ -83,7 +78,7 @@ namespace Borland.Delphi
       return Parent == null ? null : new TClass(Parent);
     }
 
-    public static bool InheritsFrom(b Self, b AClass)
+    public static bool InheritsFrom(TClass Self, TClass AClass)
     {
       return AClass != null && ClassInfo(AClass).IsAssignableFrom(ClassInfo(Self));
     }
@@ -91,7 +86,7 @@ namespace Borland.Delphi
     /// <summary>
     /// The first method of that name (any case), or null.
     /// </summary>
-    public static MemberInfo MethodAddress(b Self, [In] string AName)
+    public static MemberInfo MethodAddress(TClass Self, [In] string AName)
     {
       MemberInfo[] Found = ClassInfo(Self).GetMember(AName, MemberTypes.Method, Members);
       return Found.Length == 0 ? null : Found[0];
@@ -100,7 +95,7 @@ namespace Borland.Delphi
     /// <summary>
     /// The name of a method of the class, or "" when ACode is none of its methods.
     /// </summary>
-    public static string MethodName(b Self, MemberInfo ACode)
+    public static string MethodName(TClass Self, MemberInfo ACode)
     {
       if (ACode == null || !ACode.DeclaringType.IsAssignableFrom(ClassInfo(Self)))
         return "";
@@ -133,7 +128,7 @@ namespace Borland.Delphi
     /// <summary>
     /// A new exception of the class Self describes, with the message formatted by SysUtils.Format.
     /// </summary>
-    public static Exception CreateFmt(b Self, [In] string Msg, [In] params object[] Args)
+    public static Exception CreateFmt(TClass Self, [In] string Msg, [In] params object[] Args)
     {
       return Create(Self, Borland.Vcl.Units.SysUtils.Format(Msg, Args));
     }
@@ -141,19 +136,19 @@ namespace Borland.Delphi
     /// <summary>
     /// The help context is kept in the exception's Data under "HelpContext".
     /// </summary>
-    public static Exception CreateHelp(b Self, [In] string Msg, int AHelpContext)
+    public static Exception CreateHelp(TClass Self, [In] string Msg, int AHelpContext)
     {
       Exception Result = Create(Self, Msg);
       Result.Data["HelpContext"] = AHelpContext;
       return Result;
     }
 
-    public static Exception CreateFmtHelp(b Self, [In] string Msg, [In] object[] Args, int AHelpContext)
+    public static Exception CreateFmtHelp(TClass Self, [In] string Msg, [In] object[] Args, int AHelpContext)
     {
       return CreateHelp(Self, Borland.Vcl.Units.SysUtils.Format(Msg, Args), AHelpContext);
     }
 
-    static Exception Create(b Self, string Msg)
+    static Exception Create(TClass Self, string Msg)
     {
       return (Exception)Activator.CreateInstance(TObjectHelper.ClassInfo(Self), Msg);
     }
