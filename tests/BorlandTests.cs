@@ -213,12 +213,12 @@ public class BorlandTests
         Assert.Same(list, ((TCLRDOMNodeList)TCLRDOMNodeList.TCLRDOMNodeListClass.Instance.CreateInstance(list)).CLRNodeList);
         Assert.IsType<RuntimeRequiredAttribute>(RuntimeRequiredAttribute.RuntimeRequiredAttributeClass.Instance.CreateInstance(typeof(int)));
         var bi = EConvertError.bi.rr;
-        Assert.IsType<EConvertError>(bi.__n44d8890f883820620ec58307());
-        Assert.Equal("m", ((Exception)bi.__n44d8890f883820620ec58307("m")).Message);
-        Assert.Same(inner, ((Exception)bi.__n44d8890f883820620ec58307("m", inner)).InnerException);
+        Assert.IsType<EConvertError>(bi.NewInstance());
+        Assert.Equal("m", ((Exception)bi.NewInstance("m")).Message);
+        Assert.Same(inner, ((Exception)bi.NewInstance("m", inner)).InnerException);
         TClass fp = TDataChunk.fp.vr;
-        Assert.IsType<TDataChunk>(fp.__n44d8890f883820620ec58307());
-        Assert.NotSame(fp.__n44d8890f883820620ec58307(), fp.__n44d8890f883820620ec58307());
+        Assert.IsType<TDataChunk>(fp.NewInstance());
+        Assert.NotSame(fp.NewInstance(), fp.NewInstance());
     }
 
     [Fact]

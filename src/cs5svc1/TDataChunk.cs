@@ -39,7 +39,7 @@ namespace cs5svc1 {
       /// Virtual constructor: creating through the metaclass yields a fresh chunk with zero offset
       /// and length and null MD5 and Data.
       /// </summary>
-      public override object __n44d8890f883820620ec58307() { // VirtualConstructor NewInstance
+      public override object NewInstance() {
         var __result0 = new TDataChunk();
         return __result0;
       }

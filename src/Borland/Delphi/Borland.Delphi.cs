@@ -20,14 +20,14 @@ namespace Borland.Delphi
 			/// These three overloads mirror the three public constructors one for one; each returns
 			/// a new, distinct exception as object.
 			/// </summary>
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object NewInstance()
 			{
 				object result = null;
 				result = new EConvertError();
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(
+			public virtual object NewInstance(
 			string message)
 			{
 				object result = null;
@@ -35,7 +35,7 @@ namespace Borland.Delphi
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(
+			public virtual object NewInstance(
 			string message,
 			System.Exception innerException)
 			{

@@ -16,7 +16,7 @@ namespace Borland.Delphi
     protected internal RuntimeTypeHandle FInstanceTypeHandle;
     protected internal TClass FClassParent;
 
-    public virtual object __n44d8890f883820620ec58307()
+    public virtual object NewInstance()
     {
       return Activator.CreateInstance(TObjectHelper.ClassInfo(this));
     }
