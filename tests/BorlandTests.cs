@@ -184,13 +184,13 @@ public class BorlandTests
         Assert.Equal(typeof(TCLRDOMNode), TObjectHelper.ClassInfo(node.ClassType()));
         node.Free();
 
-        var fp = TDataChunk.fp.vr;
-        Assert.Equal("TDataChunk", TDataChunk.ClassName(fp));
-        Assert.True(TDataChunk.ClassNameIs(fp, "tdatachunk"));
-        Assert.Equal(typeof(TDataChunk), TDataChunk.ClassInfo(fp));
-        Assert.Equal(typeof(object), TObjectHelper.ClassInfo(TDataChunk.ClassParent(fp)));
-        Assert.True(TDataChunk.InheritsFrom(fp, fp));
-        Assert.Equal("Free", TDataChunk.MethodName(fp, TDataChunk.MethodAddress(fp, "Free")));
+        var dc = TDataChunk.TDataChunkClass.Instance;
+        Assert.Equal("TDataChunk", TDataChunk.ClassName(dc));
+        Assert.True(TDataChunk.ClassNameIs(dc, "tdatachunk"));
+        Assert.Equal(typeof(TDataChunk), TDataChunk.ClassInfo(dc));
+        Assert.Equal(typeof(object), TObjectHelper.ClassInfo(TDataChunk.ClassParent(dc)));
+        Assert.True(TDataChunk.InheritsFrom(dc, dc));
+        Assert.Equal("Free", TDataChunk.MethodName(dc, TDataChunk.MethodAddress(dc, "Free")));
         var chunk = new TDataChunk { MD5 = "d" };
         Assert.Equal("d", chunk.FieldAddress("md5"));
         Assert.Equal(typeof(TDataChunk), TObjectHelper.ClassInfo(chunk.ClassType()));
@@ -212,13 +212,13 @@ public class BorlandTests
         XmlNodeList list = x.ChildNodes;
         Assert.Same(list, ((TCLRDOMNodeList)TCLRDOMNodeList.TCLRDOMNodeListClass.Instance.CreateInstance(list)).CLRNodeList);
         Assert.IsType<RuntimeRequiredAttribute>(RuntimeRequiredAttribute.RuntimeRequiredAttributeClass.Instance.CreateInstance(typeof(int)));
-        var bi = EConvertError.bi.rr;
-        Assert.IsType<EConvertError>(bi.NewInstance());
-        Assert.Equal("m", ((Exception)bi.NewInstance("m")).Message);
-        Assert.Same(inner, ((Exception)bi.NewInstance("m", inner)).InnerException);
-        TClass fp = TDataChunk.fp.vr;
-        Assert.IsType<TDataChunk>(fp.NewInstance());
-        Assert.NotSame(fp.NewInstance(), fp.NewInstance());
+        var cc = EConvertError.EConvertErrorClass.Instance;
+        Assert.IsType<EConvertError>(cc.NewInstance());
+        Assert.Equal("m", ((Exception)cc.NewInstance("m")).Message);
+        Assert.Same(inner, ((Exception)cc.NewInstance("m", inner)).InnerException);
+        TClass dc = TDataChunk.TDataChunkClass.Instance;
+        Assert.IsType<TDataChunk>(dc.NewInstance());
+        Assert.NotSame(dc.NewInstance(), dc.NewInstance());
     }
 
     [Fact]

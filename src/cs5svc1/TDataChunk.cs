@@ -19,8 +19,8 @@ namespace cs5svc1 {
     public int[] Data;
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [System.CLSCompliantAttribute(false)]
-    public class fp : Borland.Delphi.TClass {
-      public fp() : base() {
+    public class TDataChunkClass : Borland.Delphi.TClass {
+      public TDataChunkClass() : base() {
         // Ties this metaclass to TDataChunk so the helper calls answer for that type.
         FInstanceTypeHandle = typeof(TDataChunk).TypeHandle;
 
@@ -29,10 +29,10 @@ namespace cs5svc1 {
       /// Single shared metaclass instance; the static methods below take it as Self instead of a
       /// chunk instance.
       /// </summary>
-      public static TDataChunk.fp vr = new TDataChunk.fp();
-      static fp() {
+      public static TDataChunk.TDataChunkClass Instance = new TDataChunk.TDataChunkClass();
+      static TDataChunkClass() {
         // Running the outer type's class constructor first means the unit is initialized before
-        // any metaclass call goes through vr.
+        // any metaclass call goes through Instance.
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDataChunk).TypeHandle);
       }
       /// <summary>
@@ -62,36 +62,36 @@ namespace cs5svc1 {
     }
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
     public static
-        System.String ClassName(TDataChunk.fp Self) {
+        System.String ClassName(TDataChunk.TDataChunkClass Self) {
       return Borland.Delphi.TObjectHelper.ClassName(Self);
     }
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
     public static
-        Boolean ClassNameIs(TDataChunk.fp Self, [System.Runtime.InteropServices.In] System.String Name) {
+        Boolean ClassNameIs(TDataChunk.TDataChunkClass Self, [System.Runtime.InteropServices.In] System.String Name) {
       return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
     [return: TAliasType(typeof(TClass))]        
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
     public static
-        TClass ClassParent(TDataChunk.fp Self) {
+        TClass ClassParent(TDataChunk.TDataChunkClass Self) {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
     }
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
     public static
-        System.Type ClassInfo(TDataChunk.fp Self) {
+        System.Type ClassInfo(TDataChunk.TDataChunkClass Self) {
       return Borland.Delphi.TObjectHelper.ClassInfo(Self);
     }
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
     public static
-        Boolean InheritsFrom(TDataChunk.fp Self, TClass AClass) {
+        Boolean InheritsFrom(TDataChunk.TDataChunkClass Self, TClass AClass) {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
-    public static System.Reflection.MemberInfo MethodAddress(TDataChunk.fp Self, [System.Runtime.InteropServices.In] System.String AName) {
+    public static System.Reflection.MemberInfo MethodAddress(TDataChunk.TDataChunkClass Self, [System.Runtime.InteropServices.In] System.String AName) {
       return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
     }
     [TMethod(Borland.Delphi.CallConvention.Delphi)]
-    public static System.String MethodName(TDataChunk.fp Self, System.Reflection.MemberInfo ACode) {
+    public static System.String MethodName(TDataChunk.TDataChunkClass Self, System.Reflection.MemberInfo ACode) {
       return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
     }
     public Object FieldAddress([System.Runtime.InteropServices.In] System.String AName) {

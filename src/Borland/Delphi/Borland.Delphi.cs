@@ -9,12 +9,12 @@ namespace Borland.Delphi
 	{
 		[ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class bi : TClass
+		public class EConvertErrorClass : TClass
 		{
 			/// <summary>
 			/// Single shared instance, created once in the static constructor.
 			/// </summary>
-			public static EConvertError.bi rr;
+			public static EConvertError.EConvertErrorClass Instance;
 
 			/// <summary>
 			/// These three overloads mirror the three public constructors one for one; each returns
@@ -44,7 +44,7 @@ namespace Borland.Delphi
 				return result;
 			}
 
-			public bi()
+			public EConvertErrorClass()
 				: base()
 			{
 				// Records the exact type this helper builds, so the handle always names
@@ -52,9 +52,9 @@ namespace Borland.Delphi
 				FInstanceTypeHandle = typeof(EConvertError).TypeHandle;
 			}
 
-			static bi()
+			static EConvertErrorClass()
 			{
-				rr = new EConvertError.bi();
+				Instance = new EConvertError.EConvertErrorClass();
 				// Runs EConvertError's static constructor up front, which in turn forces the
 				// Borland.Delphi.Units.System unit's class constructor to run first.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EConvertError).TypeHandle);

@@ -9,6 +9,6 @@ namespace Borland.Vcl
     {
         public string NodeName;
         public string NamespaceURI;
-        public TXMLNode.fr NodeClass;
+        public TXMLNode.TXMLNodeClass NodeClass;
     }
 }

@@ -219,9 +219,9 @@ namespace Borland.Vcl
   [TUnitName("Borland.Vcl.XMLDoc")]
   public class TXMLNode
   {
-    public class fr : TClass
+    public class TXMLNodeClass : TClass
     {
-      public fr()
+      public TXMLNodeClass()
       {
         FInstanceTypeHandle = typeof(TXMLNode).TypeHandle;
       }
@@ -237,21 +237,21 @@ namespace Borland.Vcl
     }
 
     [TMethod(TMethodKind.mkClassProcedure)]
-    public static Exception CreateFmt(ft Self, [In] string Msg, [In] params object[] Args)
+    public static Exception CreateFmt(EXMLDocErrorClass Self, [In] string Msg, [In] params object[] Args)
     {
       return ExceptionHelper.CreateFmt(Self, Msg, Args);
     }
 
-    public class ft : TClass
+    public class EXMLDocErrorClass : TClass
     {
-      public static ft vv = new ft();
+      public static EXMLDocErrorClass Instance = new EXMLDocErrorClass();
 
-      public ft()
+      public EXMLDocErrorClass()
       {
         FInstanceTypeHandle = typeof(EXMLDocError).TypeHandle;
       }
 
-      static ft()
+      static EXMLDocErrorClass()
       {
         RuntimeHelpers.RunClassConstructor(typeof(EXMLDocError).TypeHandle);
       }

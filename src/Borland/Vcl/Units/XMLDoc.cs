@@ -32,7 +32,7 @@ public sealed class XmlDoc {
   }
   
   public static void XMLDocError([In] string Msg, [In] params object[] Args) { 
-    throw EXMLDocError.CreateFmt(EXMLDocError.ft.vv, Msg, Args);
+    throw EXMLDocError.CreateFmt(EXMLDocError.EXMLDocErrorClass.Instance, Msg, Args);
   }
   
   /// <summary>
@@ -331,7 +331,7 @@ public sealed class XmlDoc {
   /// that entry's class. A match with a null NodeClass removes the entry and shifts later entries
   /// down. A pair that is not found is appended, even with a null class.
   /// </summary>
-  internal static void AddNodeClassInfo(ref TNodeClassInfo[] NodeClasses, [In, Borland.Delphi.TAliasType(typeof(TXMLNode.fr))] TXMLNode.fr NodeClass, [In] string TagName, [In] string NamespaceURI) { 
+  internal static void AddNodeClassInfo(ref TNodeClassInfo[] NodeClasses, [In, Borland.Delphi.TAliasType(typeof(TXMLNode.TXMLNodeClass))] TXMLNode.TXMLNodeClass NodeClass, [In] string TagName, [In] string NamespaceURI) { 
     int nc = NodeClasses == null ? 0 : NodeClasses.Length;
     for (int i = 0; i < nc; i++) {
       if ((Borland.Delphi.Units.System.CompareStr(NodeClasses[i].NodeName, TagName) == 0) && (Borland.Delphi.Units.System.CompareStr(NodeClasses[i].NamespaceURI, NamespaceURI) == 0)) {
