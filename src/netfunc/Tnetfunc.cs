@@ -78,9 +78,9 @@ namespace netfunc
             }
             catch (System.Exception e)
             {
-                Borland.Delphi.Units.System.wq = e;
+                Borland.Delphi.Units.System.ExceptObject = e;
                 result = false;
-                Borland.Delphi.Units.System.wq = null;
+                Borland.Delphi.Units.System.ExceptObject = null;
             }
             prog.Dispose();
             return result;
@@ -175,25 +175,25 @@ namespace netfunc
                     RSA.FromXmlString(slist.Text);
                     encoding = new UnicodeEncoding();
                     j = -1;
-                    rest.Data = Borland.Delphi.Units.System.yg(sstr);
+                    rest.Data = Borland.Delphi.Units.System.ToAnsiData(sstr);
                     do
                     {
                         j = j + 1;
                         if (((rest.Data != null) ? rest.Data.Length : 0) > n)
                         {
-                            chunk.Data = Borland.Delphi.Units.System.xv(rest.Data, 1, n);
-                            rest.Data = Borland.Delphi.Units.System.xv(rest.Data, n + 1, ((rest.Data != null) ? rest.Data.Length : 0) - n);
+                            chunk.Data = Borland.Delphi.Units.System.Copy(rest.Data, 1, n);
+                            rest.Data = Borland.Delphi.Units.System.Copy(rest.Data, n + 1, ((rest.Data != null) ? rest.Data.Length : 0) - n);
                         }
                         else
                         {
                             chunk = rest;
                             rest.Data = null;
                         }
-                        plain = encoding.GetBytes(Borland.Delphi.Units.System.yh(chunk.Data));
+                        plain = encoding.GetBytes(Borland.Delphi.Units.System.FromAnsiData(chunk.Data));
                         block = RSA.Encrypt(plain, false);
                         for (i = 0; i < 128; i++)
                             encoded[(j << 7) + i] = block[i];
-                    } while (Borland.Delphi.Units.System.xr(Borland.Delphi.Units.System.yh(rest.Data), "") != 0);
+                    } while (Borland.Delphi.Units.System.CompareStr(Borland.Delphi.Units.System.FromAnsiData(rest.Data), "") != 0);
                     result = Convert.ToBase64String(encoded);
                     slist.Free();
                     TObjectHelper.Free(encoding);
@@ -307,12 +307,12 @@ namespace netfunc
                     }
                     catch (System.Exception e)
                     {
-                        Borland.Delphi.Units.System.wq = e;
+                        Borland.Delphi.Units.System.ExceptObject = e;
                         result = false;
                         nr = nr + 1;
                         string snr = Convert.ToString(nr);
                         fname = NAMEPART + snr + EXTPART;
-                        Borland.Delphi.Units.System.wq = null;
+                        Borland.Delphi.Units.System.ExceptObject = null;
                     }
                 } while (!(nr > 10 | result));
             }
@@ -333,7 +333,7 @@ namespace netfunc
             if ((dt.Rows.Count != 0) && checktempname(ref fname))
             {
                 string list_separator = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Control Panel\\International").GetValue("sList").ToString();
-                if (Borland.Delphi.Units.System.xr(list_separator, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStr(list_separator, "") == 0)
                     list_separator = ";";
                 slist = new TStringList();
                 str = "";
@@ -354,10 +354,10 @@ namespace netfunc
                 }
                 catch (System.Exception e)
                 {
-                    Borland.Delphi.Units.System.wq = e;
+                    Borland.Delphi.Units.System.ExceptObject = e;
                     System.Exception E = e;
                     MessageBox.Show("datatable2csv:" + en.ToString() + " // " + E.Message);
-                    Borland.Delphi.Units.System.wq = null;
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
                 slist.SaveToFile(fname);
                 slist.Free();
@@ -394,10 +394,10 @@ namespace netfunc
                 }
                 catch (System.Exception e)
                 {
-                    Borland.Delphi.Units.System.wq = e;
+                    Borland.Delphi.Units.System.ExceptObject = e;
                     System.Exception E = e;
                     MessageBox.Show("datatable2csv:" + en.ToString() + " // " + E.Message);
-                    Borland.Delphi.Units.System.wq = null;
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
                 slist.SaveToFile(fname);
                 slist.Free();
@@ -452,7 +452,7 @@ namespace netfunc
             }
             else
             {
-                if (Borland.Delphi.Units.System.xr(sstr, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStr(sstr, "") == 0)
                     result = null;
                 else
                 {
@@ -487,7 +487,7 @@ namespace netfunc
         {
             
             string s;
-            s = Borland.Delphi.Units.System.yj(Convert.FromBase64String(sstr));
+            s = System.Text.Encoding.Default.GetString(Convert.FromBase64String(sstr));
             return s;
         }
         public string frombase64utf8(string sstr)
@@ -500,7 +500,7 @@ namespace netfunc
             ar = Convert.FromBase64String(sstr);
             utf8 = new UTF8Encoding();
             s = utf8.GetString(ar);
-            asv.Data = Borland.Delphi.Units.System.yg(s);
+            asv.Data = Borland.Delphi.Units.System.ToAnsiData(s);
             s = Borland.Delphi.Units.System.UTF8Decode(asv);
             return s;
         }
@@ -510,7 +510,7 @@ namespace netfunc
             string s;
             UTF8Encoding utf8;
             byte[] ar;
-            sstr = Borland.Delphi.Units.System.yh(Borland.Delphi.Units.System.UTF8Encode(sstr).Data);
+            sstr = Borland.Delphi.Units.System.FromAnsiData(Borland.Delphi.Units.System.UTF8Encode(sstr).Data);
             utf8 = new UTF8Encoding();
             ar = utf8.GetBytes(sstr);
             s = Convert.ToBase64String(ar);
@@ -523,7 +523,7 @@ namespace netfunc
             UnicodeEncoding unicode;
             string s;
             s = sstr;
-            if (Borland.Delphi.Units.System.xr(sstr, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(sstr, "") != 0)
             {
                 ar = Convert.FromBase64String(sstr);
                 unicode = new UnicodeEncoding();
@@ -595,9 +595,9 @@ namespace netfunc
             TIniFile f;
             try
             {
-                if (Borland.Delphi.Units.System.xr(abschnitt, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStr(abschnitt, "") == 0)
                 {
-                    Borland.Delphi.Units.System.wq = null;
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
                 else
                 {
@@ -614,10 +614,10 @@ namespace netfunc
             }
             catch (System.Exception e)
             {
-                Borland.Delphi.Units.System.wq = e;
+                Borland.Delphi.Units.System.ExceptObject = e;
                 System.Exception E = e;
                 s = E.Message;
-                Borland.Delphi.Units.System.wq = null;
+                Borland.Delphi.Units.System.ExceptObject = null;
             }
             return s;
         }
@@ -642,10 +642,10 @@ namespace netfunc
             }
             catch (System.Exception e)
             {
-                Borland.Delphi.Units.System.wq = e;
+                Borland.Delphi.Units.System.ExceptObject = e;
                 E = e;
                 MessageBox.Show("cs5net-test:" + E.Message);
-                Borland.Delphi.Units.System.wq = null;
+                Borland.Delphi.Units.System.ExceptObject = null;
             }
         }
     }

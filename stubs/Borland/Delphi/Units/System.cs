@@ -11,7 +11,7 @@ namespace Borland.Delphi.Units
     /// <summary>
     /// The exception being handled (Delphi's ExceptObject).
     /// </summary>
-    public static global::System.Exception wq;
+    public static global::System.Exception ExceptObject;
 
     /// <summary>
     /// AnsiString holds one byte a character in the ANSI code page.
@@ -109,17 +109,9 @@ namespace Borland.Delphi.Units
     }
 
     /// <summary>
-    /// Compares two strings as CompareStr does.
-    /// </summary>
-    public static int xr(string S1, string S2)
-    {
-      return CompareStr(S1, S2);
-    }
-
-    /// <summary>
     /// A string as AnsiString bytes.
     /// </summary>
-    public static byte[] yg(string S)
+    public static byte[] ToAnsiData(string S)
     {
       return string.IsNullOrEmpty(S) ? null : Ansi.GetBytes(S);
     }
@@ -127,7 +119,7 @@ namespace Borland.Delphi.Units
     /// <summary>
     /// AnsiString bytes as a string.
     /// </summary>
-    public static string yh(byte[] AData)
+    public static string FromAnsiData(byte[] AData)
     {
       return AData == null ? "" : Ansi.GetString(AData);
     }
@@ -135,7 +127,7 @@ namespace Borland.Delphi.Units
     /// <summary>
     /// Count AnsiString bytes from the 1-based Index, clamped.
     /// </summary>
-    public static byte[] xv(byte[] AData, int Index, int Count)
+    public static byte[] Copy(byte[] AData, int Index, int Count)
     {
       int Len = AData == null ? 0 : AData.Length;
       if (Index < 1)
@@ -145,14 +137,6 @@ namespace Borland.Delphi.Units
       byte[] Result = new byte[global::System.Math.Min(Count, Len - Index + 1)];
       global::System.Array.Copy(AData, Index - 1, Result, 0, Result.Length);
       return Result;
-    }
-
-    /// <summary>
-    /// Bytes in the platform's default encoding as a string.
-    /// </summary>
-    public static string yj(byte[] AData)
-    {
-      return AData == null ? "" : Encoding.Default.GetString(AData);
     }
   }
 }
