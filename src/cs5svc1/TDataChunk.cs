@@ -40,8 +40,7 @@ namespace cs5svc1 {
       /// and length and null MD5 and Data.
       /// </summary>
       public override object NewInstance() {
-        var __result0 = new TDataChunk();
-        return __result0;
+        return new TDataChunk();
       }
     }
     static TDataChunk() {

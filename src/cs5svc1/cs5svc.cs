@@ -768,8 +768,7 @@ namespace cs5svc1
       
       public virtual object CreateInstance()
       {
-        object Result = new cs5svc();
-        return Result;
+        return new cs5svc();
       }
     }
   }

@@ -22,26 +22,20 @@ namespace Borland.Delphi
 			/// </summary>
 			public virtual object NewInstance()
 			{
-				object result = null;
-				result = new EConvertError();
-				return result;
+				return new EConvertError();
 			}
 
 			public virtual object NewInstance(
 			string message)
 			{
-				object result = null;
-				result = new EConvertError(message);
-				return result;
+				return new EConvertError(message);
 			}
 
 			public virtual object NewInstance(
 			string message,
 			System.Exception innerException)
 			{
-				object result = null;
-				result = new EConvertError(message, innerException);
-				return result;
+				return new EConvertError(message, innerException);
 			}
 
 			public EConvertErrorClass()
@@ -91,11 +85,9 @@ namespace Borland.Delphi
 	{
 		public static System.Type GetImplType()
 		{
-			System.Type result = null;
 			// TDate adds no storage of its own; its implementation type is TDateTime, matching the
 			// TAlias attribute.
-			result = typeof(TDateTime);
-			return result;
+			return typeof(TDateTime);
 		}
 
 		public TDate()
@@ -109,10 +101,8 @@ namespace Borland.Delphi
 	{
 		public static System.Type GetImplType()
 		{
-			System.Type result = null;
 			// Same as TDate: the implementation type is TDateTime.
-			result = typeof(TDateTime);
-			return result;
+			return typeof(TDateTime);
 		}
 
 		public TTime()

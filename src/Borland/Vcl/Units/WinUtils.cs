@@ -7,7 +7,7 @@ namespace Borland.Vcl.Units {
 
         static WinUtils() {
             {
-                UtilWindowClass.style = ((uint) 0);
+                UtilWindowClass.style = 0;
                 // Messages reach the default handler until a real window procedure replaces this
                 // one, so windows of this class do nothing on their own.
                 UtilWindowClass.lpfnWndProc = new TFNWndProc(Windows.DefWindowProc);

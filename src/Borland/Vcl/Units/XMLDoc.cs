@@ -103,8 +103,7 @@ public sealed class XmlDoc {
   }
   
   internal static bool IsQuoteChar([In] char C) { 
-    bool Result = ((C == '\x27') || (Borland.Delphi.Units.System.CompareStr(Borland.Delphi.Units.System.CharToStr(C), "\x22") == 0));
-    return Result;
+    return (C == '\'') || (C == '"');
   }
   
   /// <summary>
@@ -156,10 +155,8 @@ public sealed class XmlDoc {
   /// below the window's size as the end of the data.
   /// </summary>
   internal static int CheckEncoding_BufferSize(ref EncodingScan e, int At) {
-    int Result = default(int);
     e.S.Seek(At, TSeekOrigin.soBeginning);
-    Result = e.S.Read(ref e.ARead, e.ARead.Length);
-    return Result;
+    return e.S.Read(ref e.ARead, e.ARead.Length);
   }
   
   /// <summary>
@@ -233,13 +230,12 @@ public sealed class XmlDoc {
   /// with the same two bytes.
   /// </summary>
   internal static TXMLEncodingType CheckUCS16Encoding(ref EncodingScan e) { 
-    TXMLEncodingType Result =
+    return
     (CheckEncoding_BytesMatch(ref e, new byte[] { 0xFE, 0xFF }))
       ? TXMLEncodingType.xetUTF_16BE
       : ((CheckEncoding_BytesMatch(ref e, new byte[] { 0xFF, 0xFE }))
       ? TXMLEncodingType.xetUTF_16LE
       : TXMLEncodingType.xetUnknown);
-    return Result;
   }
   
   /// <summary>
@@ -296,10 +292,9 @@ public sealed class XmlDoc {
   /// </summary>
   internal static bool EncodingMatches([In] string Encoding, [In] params string[] EncodingList) { 
     int i = 0;
-    int Last0 = (EncodingList == null ? 0 : EncodingList.Length) - 1;
-    int for_limit0 = Last0;
+    int Last = (EncodingList == null ? 0 : EncodingList.Length) - 1;
     bool Result = default(bool);
-    if (i <= for_limit0)
+    if (i <= Last)
       do {
         string S = EncodingList[i];
         if (SysUtils.CompareText(S, Encoding) == 0) {
@@ -307,7 +302,7 @@ public sealed class XmlDoc {
           return Result;
         }
       }
-      while (!(i == for_limit0 || ++i > Last0));
+      while (!(i == Last || ++i > Last));
     Result = false;
     return Result;
   }

@@ -26,11 +26,6 @@ namespace Borland.Delphi.Units
       return string.CompareOrdinal(S1 ?? "", S2 ?? "");
     }
 
-    public static string CharToStr(char C)
-    {
-      return C.ToString();
-    }
-
     /// <summary>
     /// 1-based position of Substr in S, 0 when it is absent.
     /// </summary>
