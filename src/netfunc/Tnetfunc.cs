@@ -37,7 +37,6 @@ namespace netfunc
 
             TDateTime result;
             getdate.Tgetdate Dialog;
-            TDateTime ddatum;
             Dialog = new getdate.Tgetdate();
             Dialog.Text = Titel;
             Dialog.Label1.Text = llabel;
@@ -46,8 +45,7 @@ namespace netfunc
             Dialog.MonthCalendar1.SelectionEnd = (DateTime)ddefault;
             if (Dialog.ShowDialog() == DialogResult.OK)
             {
-                ddatum = (TDateTime)Dialog.DateTimePicker1.Value;
-                result = ddatum;
+                result = (TDateTime)Dialog.DateTimePicker1.Value;
             }
             else
                 result = ddefault;
@@ -88,9 +86,7 @@ namespace netfunc
         public string quotedstr(string sstr)
         {
             
-            string s;
-            s = "'" + ((sstr != null) ? sstr.Replace("'", "''") : "") + "'";
-            return s;
+            return "'" + ((sstr != null) ? sstr.Replace("'", "''") : "") + "'";
         }
         // RSA-Entschluesseln
         public string decodersa(string sstr)
@@ -158,7 +154,7 @@ namespace netfunc
                 // the loop below writes one block even for an empty text
                 if ((laenge % n == 0) && (laenge > 0))
                 {
-                    encoded = new byte[(int)(Math.Round((double)laenge / n) * 128)];
+                    encoded = new byte[laenge / n * 128];
                 }
                 else
                 {
@@ -223,8 +219,7 @@ namespace netfunc
                 ar = ms.ToArray();
                 cs.Close();
                 ms.Close();
-                sstr = Convert.ToBase64String(ar);
-                s = sstr;
+                s = Convert.ToBase64String(ar);
                 TObjectHelper.Free(encoding);
             }
             return s;
@@ -289,7 +284,6 @@ namespace netfunc
             
             bool result;
             int nr = 0;
-            bool done;
             if (File.Exists(fname))
             {
                 string NAMEPART, EXTPART;
@@ -318,8 +312,7 @@ namespace netfunc
             }
             else
                 result = true;
-            done = result;
-            return done;
+            return result;
         }
         public bool datatable2csv(DataTable dt, ref string fname)
         {
@@ -355,8 +348,7 @@ namespace netfunc
                 catch (System.Exception e)
                 {
                     Borland.Delphi.Units.System.ExceptObject = e;
-                    System.Exception E = e;
-                    MessageBox.Show("datatable2csv:" + en.ToString() + " // " + E.Message);
+                    MessageBox.Show("datatable2csv:" + en.ToString() + " // " + e.Message);
                     Borland.Delphi.Units.System.ExceptObject = null;
                 }
                 slist.SaveToFile(fname);
@@ -395,8 +387,7 @@ namespace netfunc
                 catch (System.Exception e)
                 {
                     Borland.Delphi.Units.System.ExceptObject = e;
-                    System.Exception E = e;
-                    MessageBox.Show("datatable2csv:" + en.ToString() + " // " + E.Message);
+                    MessageBox.Show("datatable2csv:" + en.ToString() + " // " + e.Message);
                     Borland.Delphi.Units.System.ExceptObject = null;
                 }
                 slist.SaveToFile(fname);
@@ -439,7 +430,6 @@ namespace netfunc
         {
 
             BinaryFormatter bf;
-            UnicodeEncoding unicode = null;
             MemoryStream ms;
             byte[] ar;
             DataSet result;
@@ -459,7 +449,6 @@ namespace netfunc
                     bf = new BinaryFormatter();
                     if (decode)
                     {
-                        unicode = new UnicodeEncoding();
                         ar = Convert.FromBase64String(sstr);
                         decodearraymr(ref ar, (ar != null) ? ar.Length : 0);
                     }
@@ -469,7 +458,6 @@ namespace netfunc
                     }
                     ms = new MemoryStream(ar);
                     result = bf.Deserialize(ms) as System.Data.DataSet;
-                    TObjectHelper.Free(unicode);
                     TObjectHelper.Free(ms);
                     TObjectHelper.Free(bf);
                 }
@@ -479,16 +467,12 @@ namespace netfunc
         public string tobase64neu(string sstr)
         {
             
-            string s;
-            s = Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(sstr));
-            return s;
+            return Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(sstr));
         }
         public string frombase64neu(string sstr)
         {
             
-            string s;
-            s = System.Text.Encoding.Default.GetString(Convert.FromBase64String(sstr));
-            return s;
+            return System.Text.Encoding.Default.GetString(Convert.FromBase64String(sstr));
         }
         public string frombase64utf8(string sstr)
         {
@@ -507,14 +491,12 @@ namespace netfunc
         public string tobase64utf8(string sstr)
         {
             
-            string s;
             UTF8Encoding utf8;
             byte[] ar;
             sstr = Borland.Delphi.Units.System.FromAnsiData(Borland.Delphi.Units.System.UTF8Encode(sstr).Data);
             utf8 = new UTF8Encoding();
             ar = utf8.GetBytes(sstr);
-            s = Convert.ToBase64String(ar);
-            return s;
+            return Convert.ToBase64String(ar);
         }
         public string frombase64(string sstr)
         {
@@ -536,11 +518,9 @@ namespace netfunc
             
             UnicodeEncoding unicode;
             byte[] ar;
-            string s;
             unicode = new UnicodeEncoding();
             ar = unicode.GetBytes(sstr);
-            s = Convert.ToBase64String(ar);
-            return s;
+            return Convert.ToBase64String(ar);
         }
         public void encodearraymr(ref byte[] ar)
         {
@@ -615,8 +595,7 @@ namespace netfunc
             catch (System.Exception e)
             {
                 Borland.Delphi.Units.System.ExceptObject = e;
-                System.Exception E = e;
-                s = E.Message;
+                s = e.Message;
                 Borland.Delphi.Units.System.ExceptObject = null;
             }
             return s;
@@ -627,7 +606,6 @@ namespace netfunc
             
             DataSet ds;
             Tnetfunc tt;
-            System.Exception E;
             try
             {
                 ds = new DataSet();
@@ -636,15 +614,13 @@ namespace netfunc
                 tt.mr = new RijndaelManaged();
                 string str = tt.dataset2str(ds, false);
                 ds.Dispose();
-                ds = new DataSet();
                 ds = tt.datasetfromstr(str, false);
                 MessageBox.Show("ok");
             }
             catch (System.Exception e)
             {
                 Borland.Delphi.Units.System.ExceptObject = e;
-                E = e;
-                MessageBox.Show("cs5net-test:" + E.Message);
+                MessageBox.Show("cs5net-test:" + e.Message);
                 Borland.Delphi.Units.System.ExceptObject = null;
             }
         }
