@@ -1,4 +1,3 @@
-#pragma warning disable 109
 namespace Borland.Vcl.Units {
   using System;
   using System.Runtime.CompilerServices;
