@@ -29,7 +29,6 @@ public class BorlandTests
 
     static IDOMNodeSelect Sel(IDOMNode n) { return (IDOMNodeSelect)n; }
 
-    // Job 14
     [Theory]
     [InlineData(TNodeType.ntElement, "a", "", "Element  <a />")]
     [InlineData(TNodeType.ntElement, "p:a", "urn:x", "Element urn:x <p:a xmlns:p=\"urn:x\" />")]
@@ -55,7 +54,6 @@ public class BorlandTests
         Assert.Equal(XmlConst.SInvalidNodeType, e.Message);
     }
 
-    // Job 15
     [Theory]
     [InlineData("1.0")]
     [InlineData("")]
@@ -66,7 +64,6 @@ public class BorlandTests
         Assert.Equal(version, d.Version);
     }
 
-    // Job 16
     [Theory]
     [InlineData("EF BB BF 3C 61 3E", TXMLEncodingType.xetUTF_8)]
     [InlineData("FF FE 3C 00 3F 00", TXMLEncodingType.xetUTF_16LE)]
@@ -85,7 +82,7 @@ public class BorlandTests
         Assert.Equal(1, s.Position);
     }
 
-    // Job 17: the valid list is matched without regard to case; a value without quotes is none.
+    // The valid list is matched without regard to case; a value without quotes is none.
     [Theory]
     [InlineData("<?xml version=\"1.0\" encoding=\"Shift_JIS\"?><a/>", "<?xml version=\"1.0\"?><a/>")]
     [InlineData("<?xml version=\"1.0\" encoding=\"UTF-8\"?><a/>", null)]
@@ -98,7 +95,7 @@ public class BorlandTests
         Assert.Equal(expected ?? xml, data);
     }
 
-    // Job 18 (the plain call is taken by CreateDOMNodeRefusesKindsThatCannotStandAlone)
+    // The plain call is taken by CreateDOMNodeRefusesKindsThatCannotStandAlone.
     [Fact]
     public void XMLDocErrorFormatsItsArguments()
     {
@@ -106,7 +103,6 @@ public class BorlandTests
         Assert.Equal("node x at 3", e.Message);
     }
 
-    // Job 19
     [Fact]
     public void DOMNodeEditsTheTree()
     {
@@ -152,7 +148,6 @@ public class BorlandTests
         Assert.NotNull(new Probe(x.CreateElement("e")).Attributes());
     }
 
-    // Job 20
     [Fact]
     public void ClassHelpersAnswerForTheDescribedClass()
     {

@@ -1,4 +1,4 @@
-// Job 21: every operation of cs5svc1.cs5svc through its Url, against the stand-in shipping server
+// Every operation of cs5svc1.cs5svc through its Url, against the stand-in shipping server
 // (stubs/cs5svc) started in this process on a free port of 127.0.0.1.
 using System;
 using System.Linq;
